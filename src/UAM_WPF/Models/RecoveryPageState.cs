@@ -1,0 +1,8 @@
+namespace UAM_WPF.Models
+{
+    public enum RecoveryPageState
+    {
+        Normal,
+        PasswordSent
+    }
+}

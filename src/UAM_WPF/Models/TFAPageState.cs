@@ -1,0 +1,9 @@
+namespace UAM_WPF.Models
+{
+    public enum TFAPageState
+    {
+        Normal,
+        BadResult,
+        Blocked
+    }
+}

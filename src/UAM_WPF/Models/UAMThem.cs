@@ -1,0 +1,8 @@
+namespace UAM_WPF.Models
+{
+    public enum UAMTheme
+    {
+        Light,
+        Dark
+    }
+}

@@ -1,0 +1,8 @@
+namespace UAM_WPF
+{
+    public enum SimpleDialogResult
+    {
+        Deny,
+        Confirm
+    }
+}

@@ -1,0 +1,16 @@
+namespace UAM_WPF
+{
+    public enum SocialLoginType
+    {
+        Google,
+        Facebook,
+    }
+
+    public enum SocialLoginRegNeeded
+    {
+        None,
+        Google,
+        Facebook,
+        FacebookWithEmail,
+    }
+}

@@ -1,0 +1,8 @@
+namespace UAM_WPF.Helpers
+{
+    public enum ValidationStatus
+    {
+        Valid, 
+        Invalid
+    }
+}
