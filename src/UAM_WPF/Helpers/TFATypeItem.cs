@@ -55,7 +55,7 @@ namespace UAM_WPF.Helpers
                     TFAType.Backup => "S_EMA_BACKUP_CODES".GetUAMLocalizedString(),
                     TFAType.Google => "S_EMA_AUTHENTICATOR_APP".GetUAMLocalizedString(),
                     TFAType.Mail => "S_EMA_ONE_TIME_PASS".GetUAMLocalizedString(),
-                    TFAType.NotAvailable => string.Empty,
+                    TFAType.None => string.Empty,
                     _ => string.Empty
                 };
             }

@@ -37,7 +37,7 @@ namespace UAM_WPF.Models
 
             if (option == TFATypeItem)
             {
-                TFAPageState = option.IsActive ? TFAPageState.Main : TFAPageState.NoActive;
+                TFAPageState = option.IsActive ? TFAPageState.Normal : TFAPageState.Blocked;
                 OptionIsActiveChanged?.Invoke(option);
                 return;
             }

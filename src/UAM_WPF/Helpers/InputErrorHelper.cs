@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace UAM_WPF.Helpers
+{
+    public static class InputErrorHelper
+    {
+        public static void ChnageTextBoxToErrorState(TextBox textBox)
+        {
+            textBox.BorderBrush = ColorHelper.GetBrushFromHex("#FF4646");
+        }
+    }
+}
