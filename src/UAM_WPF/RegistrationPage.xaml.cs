@@ -10,6 +10,7 @@ using UAM_WPF.Controls;
 using UAM_WPF.Helpers;
 using UAM_WPF.Models;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 
 namespace UAM_WPF
 {
@@ -20,6 +21,8 @@ namespace UAM_WPF
     {
         private bool isValidationRulesInitialized = false;
         public RegModel Model { get; set; }
+
+        public ObservableCollection<ValidationField> ValidationFields { get; } = new ObservableCollection<ValidationField>();
 
         public RegistrationPage()
         {
@@ -66,8 +69,22 @@ namespace UAM_WPF
             }
 
             isValidationRulesInitialized = true;
+            ValidationFields.Add(new ValidationField(LengthBigger8ValidationRule, "S_EMA_AT_LEAST_8_CHARACTERS".GetUAMLocalizedStringWithArg(8)));
+            ValidationFields.Add(new ValidationField(LowerUpperValidationRule, "S_EMA_MIXING_LATIN_UPPERCASE_LOWERCASE".GetUAMLocalizedString()));
+            ValidationFields.Add(new ValidationField(IncludingNumSymbValidationRule, "S_EMA_INCLUDING_NUMBERS".GetUAMLocalizedString()));
 
             await Task.Delay(200);
+        }
+
+        private void PasswordBox_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            Model.Password = PasswordBox.Password;
+            foreach (var field in ValidationFields)
+            {
+                field.Validate(Model.Password);
+            }
+
+            Model.IsPasswordValid = ValidationFields.All(field => field.ValidationStatus == ValidationStatus.Valid);
         }
 
         /// <summary>
@@ -104,6 +121,7 @@ namespace UAM_WPF
         {
             var tTextBlock = new TextBlock();
             tTextBlock.TextWrapping = TextWrapping.Wrap;
+            TermsTextBlock.Inlines.Clear();
 
             foreach (var policy in Model.Terms)
             {

@@ -70,6 +70,7 @@ namespace UAM_WPF
         {
             var tTextBlock = new TextBlock();
             tTextBlock.TextWrapping = TextWrapping.Wrap;
+            TermsTextBlock.Inlines.Clear();
 
             foreach (var policy in Model.Terms)
             {

@@ -65,5 +65,19 @@ namespace UAM_WPF.Tests
             Assert.False(emailError);
             Assert.Equal(1, calls);
         }
+
+        [Fact]
+        public void SignInButtonFollowsTheSharedInputAndRequestState()
+        {
+            var model = CreateModel(null);
+            Assert.False(model.SignInButtonIsEnabled.Value);
+
+            model.Shared.Email = "user@example.com";
+            model.Shared.Password = "Secret12";
+            Assert.True(model.SignInButtonIsEnabled.Value);
+
+            model.Shared.IsRequesting = true;
+            Assert.False(model.SignInButtonIsEnabled.Value);
+        }
     }
 }

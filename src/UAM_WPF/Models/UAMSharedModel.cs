@@ -15,6 +15,7 @@ namespace UAM_WPF.Models
                 if (Set(ref email, value))
                 {
                     EmailChanged?.Invoke();
+                    SharedPropertyChanged?.Invoke();
                 }
             }
         }
@@ -65,7 +66,13 @@ namespace UAM_WPF.Models
         public string Password
         {
             get => password;
-            set => Set(ref password, value);
+            set
+            {
+                if (Set(ref password, value))
+                {
+                    SharedPropertyChanged?.Invoke();
+                }
+            }
         }
 
         public event Action SharedPropertyChanged;
