@@ -77,7 +77,7 @@ namespace UAM_WPF
                 if (policy is PolicyItem)
                 {
                     var hyp = new Hyperlink();
-                    hyp.Click += (object sender, RoutedEventArgs e) => { Process.Start(new ProcessStartInfo((policy as PolicyItem).Link.ToString())); };
+                    hyp.Click += (object sender, RoutedEventArgs e) => { Process.Start(new ProcessStartInfo((policy as PolicyItem).Link.ToString()) { UseShellExecute = true }); };
                     hyp.Inlines.Add(new Run() { Text = policy.Text });
                     hyp.Style = (Style)Application.Current.Resources["UAMTermHyperlink"];
 
