@@ -46,35 +46,19 @@ namespace UAM_WPF.Tests
         }
 
         [Fact]
-        public void ComputedRecomputesOnlyForItsDependencies()
+        public void ComputedValuesRecomputeOnlyForTheirDependencies()
         {
             var source = new Source();
-            var computed = new Computed(source)
-            {
-                DependenciesName = new List<string> { nameof(Source.Watched) },
-                DependencyChangedCallback = () => source.Watched + source.Other
-            };
+            var dependencies = new List<string> { nameof(Source.Watched) };
+            var computed = new Computed(source) { DependenciesName = dependencies, DependencyChangedCallback = () => source.Watched + source.Other };
+            var computedUWP = new ComputedUWP<int>(source) { DependenciesName = dependencies, DependencyChangedCallback = () => source.Watched + source.Other };
 
             source.Other = 5;
             Assert.Equal(0, computed.Value);
+            Assert.Equal(0, computedUWP.Value);
             source.Watched = 1;
             Assert.Equal(6, computed.Value);
-        }
-
-        [Fact]
-        public void ComputedUWPRecomputesOnlyForItsDependencies()
-        {
-            var source = new Source();
-            var computed = new ComputedUWP<int>(source)
-            {
-                DependenciesName = new List<string> { nameof(Source.Watched) },
-                DependencyChangedCallback = () => source.Watched + source.Other
-            };
-
-            source.Other = 5;
-            Assert.Equal(0, computed.Value);
-            source.Watched = 1;
-            Assert.Equal(6, computed.Value);
+            Assert.Equal(6, computedUWP.Value);
         }
 
         [Fact]
