@@ -37,7 +37,7 @@ namespace UAM_WPF.Controls
         public void ChangeInputsStateToInvalid()
         {
             isInvalid = true;
-            input.BorderBrush = ColorHelper.GetBrushFromHex("#FF4646");
+            InputErrorHelper.ChnageTextBoxToErrorState(input);
             input.SelectAll();
         }
 
