@@ -124,8 +124,8 @@ namespace UAM_WPF
 
         private void ChangeItemToIndex(int index)
         {
-            OnBoardingVisualItems[index].Model.ChangeStateToSelected();
             SelectedItem.Model.ChangeStateToUnselected();
+            OnBoardingVisualItems[index].Model.ChangeStateToSelected();
             SelectedItem = OnBoardingVisualItems[index];
         }
     }

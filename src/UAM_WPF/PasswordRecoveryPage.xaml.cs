@@ -85,9 +85,9 @@ namespace UAM_WPF
         {
             if (e.Key == Key.Return && !Model.Shared.IsRequesting)
             {
+                e.Handled = true;
                 Model.Shared.Email = Model.Shared.Email?.Trim();
                 await Model.PassRecoveryFunc?.Invoke();
-                e.Handled = true;
             }
         }
 

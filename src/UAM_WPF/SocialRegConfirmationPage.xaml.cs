@@ -102,9 +102,9 @@ namespace UAM_WPF
                 {
                     if (SignUpButton.IsEnabled == false) return;
 
+                    e.Handled = true;
                     Model.Email = Model.Email?.Trim();
                     await Model.ConfirmSocialRegFunc?.Invoke();
-                    e.Handled = true;
                     return;
                 }
             }

@@ -16,7 +16,7 @@ namespace UAM_WPF.Converters
             {
                 state = "bad";
             }
-            return new BitmapImage() { UriSource = new Uri("ms-appx:///UAM_WPF/Resources/tfa_mail_" + state + "_title.png") };
+            return new BitmapImage(new Uri("pack://application:,,,/UAM_WPF/Resources/tfa_mail_" + state + "_title.png"));
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo language)
@@ -26,7 +26,7 @@ namespace UAM_WPF.Converters
             {
                 state = "bad";
             }
-            return new BitmapImage() { UriSource = new Uri("ms-appx:///UAM_WPF/Resources/tfa_mail_" + state + "_title.png") };
+            return new BitmapImage(new Uri("pack://application:,,,/UAM_WPF/Resources/tfa_mail_" + state + "_title.png"));
         }
     }
 }

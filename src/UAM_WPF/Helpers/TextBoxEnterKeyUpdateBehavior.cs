@@ -32,7 +32,7 @@ namespace UAM_WPF.Helpers
                 {
                     textBox.MoveFocus(new TraversalRequest(FocusNavigationDirection.Previous));
                 }
-                else
+                else if (e.Key == Key.Enter)
                 {
                     textBox.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
                 }

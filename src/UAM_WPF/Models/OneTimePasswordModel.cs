@@ -62,7 +62,7 @@ namespace UAM_WPF.Models
                 if (secondsInResendMailBlock > 0 && !secondsInResendMailBlockTimer.IsEnabled)
                 {
                     secondsInResendMailBlockTimer.Start();
-                    secondsInResendMailBlock += 20;
+                    SecondsInResendMailBlock += 20;
                 }
             }
         }
@@ -101,11 +101,16 @@ namespace UAM_WPF.Models
 
         #region Computed
 
-        public Computed TitleImageSource { get; set; }
+        Computed titleImageSource;
+        public Computed TitleImageSource
+        {
+            get => titleImageSource;
+            set => Set(ref titleImageSource, value);
+        }
 
         void InitializeComputed()
         {
-            TitleImageSource = new Computed(this)
+            TitleImageSource = new Computed()
             {
                 DependenciesName = new System.Collections.Generic.List<string>()
                 {

@@ -115,7 +115,7 @@ namespace UAM_WPF.Models
                 if (secondsInResendMailBlock > 0 && !secondsInResendMailBlockTimer.IsEnabled)
                 {
                     secondsInResendMailBlockTimer.Start();
-                    secondsInResendMailBlock += 20;
+                    SecondsInResendMailBlock += 20;
                 }
             }
         }

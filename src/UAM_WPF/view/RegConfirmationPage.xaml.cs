@@ -15,6 +15,7 @@ namespace UAM_WPF
     public partial class RegConfirmationPage : NavigationContent
     {
         private SingleInputControl codeSingleInputControl;
+        private int resendEnableDelay;
 
         /// <summary>
         /// 注册验证页面
@@ -43,8 +44,12 @@ namespace UAM_WPF
             Model.IsResendMailsLeft = true;
             Model.IsResendMailEnabled = false;
 
+            int delay = ++resendEnableDelay;
             await Task.Delay(15000);
-            Model.IsResendMailEnabled = true;
+            if (delay == resendEnableDelay)
+            {
+                Model.IsResendMailEnabled = true;
+            }
         }
 
         internal override void OnNavigatedFrom(object param = null)
@@ -116,10 +121,14 @@ namespace UAM_WPF
         private async void ResendButton_Click(object sender, RoutedEventArgs e)
         {
             Model.IsResendMailEnabled = false;
+            int delay = ++resendEnableDelay;
             await Model.ResendEmailApproveFunc?.Invoke();
 
             await Task.Delay(30000);
-            Model.IsResendMailEnabled = true;
+            if (delay == resendEnableDelay)
+            {
+                Model.IsResendMailEnabled = true;
+            }
         }
 
         private async void Hyperlink_Click(object sender, RoutedEventArgs e)
