@@ -101,7 +101,7 @@ namespace UAM_WPF
             await Model.Shared.CreateSupportMailFunc?.Invoke();
         }
 
-        private void TS_PreviewMouseWheel(object sender, MouseWheelEventArgs e)
+        private void PageScroll_PreviewMouseWheel(object sender, MouseWheelEventArgs e)
         {
             ScrollViewer scrollViewer = sender as ScrollViewer;
             if (e.Delta > 0)

@@ -60,7 +60,7 @@ namespace UAM_WPF
                 {
                     textBox.CaretIndex = textBox.Text.Length < 0 ? 0 : textBox.Text.Length;
                     textBox.Focus();
-                    InputErrorHelper.ChnageTextBoxToErrorState(textBox);
+                    InputErrorHelper.ChangeTextBoxToErrorState(textBox);
                 }
             }
         }

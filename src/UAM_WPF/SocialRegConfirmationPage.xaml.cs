@@ -135,7 +135,7 @@ namespace UAM_WPF
             {
                 EmailTextBox.Input.SelectAll();
                 EmailTextBox.Input.Focus();
-                InputErrorHelper.ChnageTextBoxToErrorState(EmailTextBox.Input);
+                InputErrorHelper.ChangeTextBoxToErrorState(EmailTextBox.Input);
             }
         }
 
@@ -159,7 +159,7 @@ namespace UAM_WPF
 
             if (!string.IsNullOrEmpty(EmailTextBox.Input.Text) && !ValidationHelper.IsEmailValid(EmailTextBox.Input.Text))
             {
-                InputErrorHelper.ChnageTextBoxToErrorState(EmailTextBox.Input);
+                InputErrorHelper.ChangeTextBoxToErrorState(EmailTextBox.Input);
             }
         }
     }

@@ -22,7 +22,7 @@ namespace UAM_WPF
         {
             Model.BackButton = BackButton;
             Model.ShowDialogExceptionCallback = ShowDialogException;
-            await Model.Inititalize(UAMContentControl);
+            await Model.Initialize(UAMContentControl);
             Model.PageLoadedAction?.Invoke();
         }
 

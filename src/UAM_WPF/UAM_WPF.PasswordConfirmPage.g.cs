@@ -51,7 +51,7 @@ namespace UAM_WPF {
             this.PageScroll = ((System.Windows.Controls.ScrollViewer)(target));
             
             #line 87 "..\..\PasswordConfirmPage.xaml"
-            this.PageScroll.PreviewMouseWheel += new System.Windows.Input.MouseWheelEventHandler(this.TS_PreviewMouseWheel);
+            this.PageScroll.PreviewMouseWheel += new System.Windows.Input.MouseWheelEventHandler(this.PageScroll_PreviewMouseWheel);
             
             #line default
             #line hidden

@@ -37,7 +37,7 @@ namespace UAM_WPF.Controls
         public void ChangeInputsStateToInvalid()
         {
             isInvalid = true;
-            InputErrorHelper.ChnageTextBoxToErrorState(input);
+            InputErrorHelper.ChangeTextBoxToErrorState(input);
             input.SelectAll();
         }
 

@@ -4,7 +4,7 @@ namespace UAM_WPF.Helpers
 {
     public static class InputErrorHelper
     {
-        public static void ChnageTextBoxToErrorState(TextBox textBox)
+        public static void ChangeTextBoxToErrorState(TextBox textBox)
         {
             textBox.BorderBrush = ColorHelper.GetBrushFromHex("#FF4646");
         }

@@ -27,7 +27,7 @@ namespace UAM_WPF.Models
 
         public Button BackButton { get; set; }
 
-        internal async Task Inititalize(ContentControl UAMContentControl)
+        internal async Task Initialize(ContentControl UAMContentControl)
         {
             while (BackButton == null)
             {
