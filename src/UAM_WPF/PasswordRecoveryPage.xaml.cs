@@ -58,7 +58,7 @@ namespace UAM_WPF
 
                 if (textBox != null)
                 {
-                    textBox.CaretIndex = textBox.Text.Length < 0 ? 0 : textBox.Text.Length;
+                    textBox.CaretIndex = textBox.Text.Length;
                     textBox.Focus();
                     InputErrorHelper.ChangeTextBoxToErrorState(textBox);
                 }

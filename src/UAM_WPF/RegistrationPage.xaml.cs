@@ -119,16 +119,14 @@ namespace UAM_WPF
 
         private void LoadTermsToTermsTextBlock()
         {
-            var tTextBlock = new TextBlock();
-            tTextBlock.TextWrapping = TextWrapping.Wrap;
             TermsTextBlock.Inlines.Clear();
 
             foreach (var policy in Model.Terms)
             {
-                if (policy is PolicyItem)
+                if (policy is PolicyItem policyItem)
                 {
                     var hyp = new Hyperlink();
-                    hyp.Click += (object sender, RoutedEventArgs e) => { Process.Start(new ProcessStartInfo((policy as PolicyItem).Link.ToString()) { UseShellExecute = true }); };
+                    hyp.Click += (object sender, RoutedEventArgs e) => { Process.Start(new ProcessStartInfo(policyItem.Link.ToString()) { UseShellExecute = true }); };
                     hyp.Inlines.Add(new Run() { Text = policy.Text });
                     hyp.Style = (Style)Application.Current.Resources["UAMTermHyperlink"];
 

@@ -68,16 +68,14 @@ namespace UAM_WPF
 
         private void LoadTermsToTermsTextBlock()
         {
-            var tTextBlock = new TextBlock();
-            tTextBlock.TextWrapping = TextWrapping.Wrap;
             TermsTextBlock.Inlines.Clear();
 
             foreach (var policy in Model.Terms)
             {
-                if (policy is PolicyItem)
+                if (policy is PolicyItem policyItem)
                 {
                     var hyp = new Hyperlink();
-                    hyp.Click += (object sender, RoutedEventArgs e) => { Process.Start(new ProcessStartInfo((policy as PolicyItem).Link.ToString()) { UseShellExecute = true }); };
+                    hyp.Click += (object sender, RoutedEventArgs e) => { Process.Start(new ProcessStartInfo(policyItem.Link.ToString()) { UseShellExecute = true }); };
                     hyp.Inlines.Add(new Run() { Text = policy.Text });
                     hyp.Style = (Style)Application.Current.Resources["UAMTermHyperlink"];
 
@@ -152,7 +150,7 @@ namespace UAM_WPF
 
         private void EmailTextBox_LostFocus(object sender, RoutedEventArgs e)
         {
-            if (System.Windows.Input.Keyboard.FocusedElement is Button && ((Button)System.Windows.Input.Keyboard.FocusedElement).Name == "ClearInputButton")
+            if ((Keyboard.FocusedElement as Button)?.Name == "ClearInputButton")
             {
                 return;
             }

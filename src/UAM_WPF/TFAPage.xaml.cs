@@ -26,9 +26,9 @@ namespace UAM_WPF
 				return;
 			}
 			this.DataContext = this;
-			this.Model = (param as TFAModel);
+			this.Model = param as TFAModel;
 			this.Model.OptionIsActiveChanged += this.Model_OptionIsActiveChanged;
-			this.Model.Shared.ShowPageExceptionCallback = new Action<string, bool>(this.ShowPageException);
+			this.Model.Shared.ShowPageExceptionCallback = this.ShowPageException;
 			if (this.Model.TFATypeItem.TFAType == TFAType.Mail)
 			{
 				this.firstTimeMailOptionChosen = false;
@@ -166,12 +166,7 @@ namespace UAM_WPF
 			}
 			this.ErrorTextBlock.Text = message;
 			this.ErrorTextBlock.Visibility = Visibility.Visible;
-			SingleInputControl codeSingleInputControl = this.codeSingleInputControl;
-			if (codeSingleInputControl == null)
-			{
-				return;
-			}
-			codeSingleInputControl.ChangeInputsStateToInvalid();
+			this.codeSingleInputControl?.ChangeInputsStateToInvalid();
 		}
 
 		private async void FooterHyperLink_Click(object sender, RoutedEventArgs e)

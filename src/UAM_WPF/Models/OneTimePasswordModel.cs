@@ -119,8 +119,6 @@ namespace UAM_WPF.Models
                 },
                 DependencyChangedCallback = () =>
                 {
-                    _ = RegConfirmationPageState;
-
                     return Application.Current.Resources?["OnePasswordEnterImage"]
                         as System.Windows.Media.DrawingImage;
                 }
